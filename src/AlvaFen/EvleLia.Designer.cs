@@ -79,6 +79,9 @@ namespace AlvaFen
 
         private System.Windows.Forms.ComboBox cboPaperType;
 
+        public delegate void PaperTypeSelectedIndexChangedEventHandler(object sender, PaperTypeSelectedIndexChangedEventArgs e);
+        public event PaperTypeSelectedIndexChangedEventHandler PaperTypeSelectedIndexChanged;
+
         private paperType _paperType;
 
         public paperType PaperType
@@ -228,6 +231,10 @@ namespace AlvaFen
                 case 11: _paperType = card; break;
                 case 12: _paperType = letter; break;
                 case 13: _paperType = none; break;
+            }
+            if (PaperTypeSelectedIndexChanged != null)
+            {
+                this.PaperTypeSelectedIndexChanged(this, new PaperTypeSelectedIndexChangedEventArgs(_paperType));
             }
         }
     }

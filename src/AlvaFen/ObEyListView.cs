@@ -174,11 +174,53 @@ namespace AlvaFen
         }
         public void AddFile()
         {
-
+            int imageIndex = -1;
+            if (HasExtension(_fullPathfile, Enum.GetNames(typeof(ImageFileType))))
+            {
+                int imageCount = imgListLarge.Images.Count;
+                AddImage(_fullPathfile);
+                // AddImage adds nothing for a file it cannot read, and the row then has no image.
+                if (imgListLarge.Images.Count > imageCount)
+                {
+                    imageIndex = imageCount;
+                }
+            }
+            // The row's text is the full path, which lsvFind and ReplaceImageFromFind look up.
+            lsvObEy.Items.Add(_fullPathfile, imageIndex);
         }
         public void AddFolder()
         {
-
+            // A list left unset names no type.
+            List<string> fileTypes = new List<string>();
+            if (_imgFileType != null)
+            {
+                fileTypes.AddRange(_imgFileType.ConvertAll(t => t.ToString()));
+            }
+            if (_docFileType != null)
+            {
+                fileTypes.AddRange(_docFileType.ConvertAll(t => t.ToString()));
+            }
+            foreach (string file in Directory.GetFiles(_path))
+            {
+                if (HasExtension(file, fileTypes))
+                {
+                    FullPathFile = file;
+                    AddFile();
+                }
+            }
+        }
+        private static bool HasExtension(string file, IEnumerable<string> fileTypes)
+        {
+            // Path is a member here, hence the full name.
+            string extension = System.IO.Path.GetExtension(file).TrimStart('.');
+            foreach (string fileType in fileTypes)
+            {
+                if (string.Equals(fileType, extension, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
         public void LsvClear()
         {
