@@ -83,53 +83,18 @@ public class HistogramD {
 		}
 		stdDev = System.Math.Sqrt(stdDev / total);
 
-		// This local median shadows the field. The median is the first bin where the running count
-		// reaches half the total, halved by integer division.
-		int median = total / 2;
-		int index;
-		int sum;
-
-		index = 0;
-		sum = 0;
-		while (index < length) {
-			sum += values[index];
-			if (sum >= median) {
-				break;
-			}
-			index++;
-		}
+		int index = Statistics.Median(values);
 		this.median = ((double)index / lastIndex * rangeLen + range.Min);
 
 	}
 
 	public RangeD GetRange(double percent) {
-		int ii, jj, sum;
-		// With 1000 values and percent 0.9, lowValue is 950. Each scan stops at the first bin
-		// where trimming that end leaves fewer than 950.
-		int lowValue = (int)(total * (percent +((1 - percent) / 2)));
 		int length = values.Length;
 		int lastIndex = length - 1;
 		double rangeLen = range.Max - range.Min;
+		Range bins = Statistics.GetRange(values, percent);
 
-		ii = 0;
-		sum = total;
-		for (; ii < length; ii++) {
-			sum -= values[ii];
-			if (sum < lowValue) {
-				break;
-			}
-		}
-
-		jj = length - 1;
-		sum = total;
-		for (; jj >= 0; jj--) {
-			sum -= values[jj];
-			if (sum < lowValue) {
-				break;
-			}
-		}
-
-		return new RangeD((double)ii / lastIndex * rangeLen + range.Min, (double)jj / lastIndex * rangeLen + range.Min);
+		return new RangeD((double)bins.Min / lastIndex * rangeLen + range.Min, (double)bins.Max / lastIndex * rangeLen + range.Min);
 	}
 
 }

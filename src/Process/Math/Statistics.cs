@@ -43,8 +43,8 @@ public static class Statistics {
 	}
 
 	/// <summary>
-	/// Trims both ends as HistogramD.GetRange does: each scan stops at the first index where
-	/// trimming that end leaves fewer than total * (percent + (1 - percent) / 2) values.
+	/// Trims both ends: each scan stops at the first index where trimming that end leaves fewer
+	/// than total * (percent + (1 - percent) / 2) values; with 1000 values and percent 0.9, 950.
 	/// </summary>
 	public static Range GetRange(int[] values, double percent) {
 		int total = Total(values);
