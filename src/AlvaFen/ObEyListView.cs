@@ -297,11 +297,18 @@ namespace AlvaFen
         {
             Image.GetThumbnailImageAbort LsvImageAbort = new Image.GetThumbnailImageAbort(AlvaFen.ObEyListView.AbortThumbGen);
             Image LsvImage = Image.FromFile(pathFullName);
-            // Replacing in place keeps the index, so items that point at this ImageIndex show the
-            // new picture without being touched.
-            imgListLarge.Images[imgListIndex] = 
-                LsvImage.GetThumbnailImage(50, 80, LsvImageAbort, IntPtr.Zero);
-            LsvImage.Dispose();
+            try
+            {
+                // Replacing in place keeps the index, so items that point at this ImageIndex show
+                // the new picture without being touched.
+                imgListLarge.Images[imgListIndex] = 
+                    LsvImage.GetThumbnailImage(50, 80, LsvImageAbort, IntPtr.Zero);
+            }
+            finally
+            {
+                // Released even when the index is out of range, so the file is not left locked.
+                LsvImage.Dispose();
+            }
         }
         public ListViewItem lsvFind(string key)
         {

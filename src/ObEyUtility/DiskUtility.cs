@@ -112,48 +112,52 @@ namespace ObEyUtility
             string safeDrvName = (drvName ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'");
             // A colon is appended here, so drvName is expected as a bare letter such as "C".
             ObjectQuery WmiQuery = new ObjectQuery("select FreeSpace,Size,Name from Win32_LogicalDisk where Name='" + safeDrvName + ":'");
-            ManagementObjectSearcher WmiSearcher = new ManagementObjectSearcher(WmiScope, WmiQuery);
-            ManagementObjectCollection WmiCollection = WmiSearcher.Get();
-
-            // Defaults are set first, so numeric fields read zero when no disk matches. The string
-            // fields are left as the caller passed them.
-            drvInfo.drvName = drvName;
-            // The query does not fetch the drive type, so this value is fixed.
-            drvInfo.drvType = DiskUtility.DriveType.LocalDisk;
-            drvInfo.freeSpace = 0;
-            drvInfo.usedSpace = 0;
-            drvInfo.tot = 0;
-            drvInfo.freePercent = 0;
-            drvInfo.usedPercent = 0;
-            foreach (ManagementObject WmiObject in WmiCollection)
+            using (ManagementObjectSearcher WmiSearcher = new ManagementObjectSearcher(WmiScope, WmiQuery))
+            using (ManagementObjectCollection WmiCollection = WmiSearcher.Get())
             {
-                // WMI returns the name with its colon, such as "C:", and it replaces the name
-                // passed in.
-                drvInfo.drvName = WmiObject["Name"].ToString();
-                DiskUtility.SizeInUnit tmpSizeInUnit = new DiskUtility.SizeInUnit();
+                // Defaults are set first, so numeric fields read zero when no disk matches. The string
+                // fields are left as the caller passed them.
+                drvInfo.drvName = drvName;
+                // The query does not fetch the drive type, so this value is fixed.
+                drvInfo.drvType = DiskUtility.DriveType.LocalDisk;
+                drvInfo.freeSpace = 0;
+                drvInfo.usedSpace = 0;
+                drvInfo.tot = 0;
+                drvInfo.freePercent = 0;
+                drvInfo.usedPercent = 0;
+                foreach (ManagementObject WmiObject in WmiCollection)
+                {
+                    // WMI returns the name with its colon, such as "C:", and it replaces the name
+                    // passed in.
+                    drvInfo.drvName = WmiObject["Name"].ToString();
+                    DiskUtility.SizeInUnit tmpSizeInUnit = new DiskUtility.SizeInUnit();
 
-                // Each value picks its own unit, so free, used and total can differ in unit, for
-                // example 500 MB free of 100 GB. Compare the strings or unitSize, not the raw
-                // numbers.
-                tmpSizeInUnit = DiskUtility.calcSize((Convert.ToInt64(WmiObject["FreeSpace"])));
-                drvInfo.freeSpace = tmpSizeInUnit.sizeCalc;
-                drvInfo.freeSpaceStr = tmpSizeInUnit.sizeStr;
+                    // Each value picks its own unit, so free, used and total can differ in unit, for
+                    // example 500 MB free of 100 GB. Compare the strings or unitSize, not the raw
+                    // numbers.
+                    tmpSizeInUnit = DiskUtility.calcSize((Convert.ToInt64(WmiObject["FreeSpace"])));
+                    drvInfo.freeSpace = tmpSizeInUnit.sizeCalc;
+                    drvInfo.freeSpaceStr = tmpSizeInUnit.sizeStr;
 
-                tmpSizeInUnit = DiskUtility.calcSize((Convert.ToInt64(WmiObject["Size"]) - Convert.ToInt64(WmiObject["FreeSpace"])));
-                drvInfo.usedSpace = tmpSizeInUnit.sizeCalc;
-                drvInfo.usedSpaceStr = tmpSizeInUnit.sizeStr;
+                    tmpSizeInUnit = DiskUtility.calcSize((Convert.ToInt64(WmiObject["Size"]) - Convert.ToInt64(WmiObject["FreeSpace"])));
+                    drvInfo.usedSpace = tmpSizeInUnit.sizeCalc;
+                    drvInfo.usedSpaceStr = tmpSizeInUnit.sizeStr;
 
-                tmpSizeInUnit = DiskUtility.calcSize(Convert.ToInt64(WmiObject["Size"]));
-                drvInfo.tot = tmpSizeInUnit.sizeCalc;
-                drvInfo.totStr = tmpSizeInUnit.sizeStr;
+                    tmpSizeInUnit = DiskUtility.calcSize(Convert.ToInt64(WmiObject["Size"]));
+                    drvInfo.tot = tmpSizeInUnit.sizeCalc;
+                    drvInfo.totStr = tmpSizeInUnit.sizeStr;
 
-                double totalBytes = Convert.ToInt64(WmiObject["Size"]);
-                double freeBytes = Convert.ToInt64(WmiObject["FreeSpace"]);
-                // Both percentages are truncated, so together they can make 99. With 1000 total
-                // and 333 free, used is 66 and free is 33. A Size of zero makes the division NaN,
-                // and the int cast of NaN is unspecified.
-                drvInfo.usedPercent = (int)((totalBytes - freeBytes) / totalBytes * 100.0);
-                drvInfo.freePercent = (int)(freeBytes / totalBytes * 100.0);
+                    double totalBytes = Convert.ToInt64(WmiObject["Size"]);
+                    double freeBytes = Convert.ToInt64(WmiObject["FreeSpace"]);
+                    // Both percentages are truncated, so together they can make 99. With 1000 total
+                    // and 333 free, used is 66 and free is 33. A Size of zero or null, such as an
+                    // empty optical drive, leaves both at zero.
+                    if (totalBytes > 0)
+                    {
+                        drvInfo.usedPercent = (int)((totalBytes - freeBytes) / totalBytes * 100.0);
+                        drvInfo.freePercent = (int)(freeBytes / totalBytes * 100.0);
+                    }
+                }
             }
         }
     }

@@ -40,7 +40,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -53,9 +53,14 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        // Holds no resources of the system, so there is nothing to release.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private const string RootDriveName = "C:";
         private readonly ObjectQuery query;
@@ -80,6 +85,11 @@ namespace System.Management
                 found.Add(disk);
             }
             return new ManagementObjectCollection(found);
+        }
+
+        // Holds no resources of the system, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         // Reads the quoted literal after "where Name='", undoing the backslash escapes of WQL.
