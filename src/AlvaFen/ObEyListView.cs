@@ -312,9 +312,7 @@ namespace AlvaFen
         }
         public ListViewItem lsvFind(string key)
         {
-            ListViewItem lsvItem = new ListViewItem();
-            lsvItem = lsvObEy.FindItemWithText(key);
-            return lsvItem;
+            return lsvObEy.FindItemWithText(key);
         }
         public struct ListViewSelect
         {
@@ -344,8 +342,6 @@ namespace AlvaFen
             // Each call builds a new list, so lists returned earlier are not changed by later
             // calls.
             lsvSelectVal = new List<ListViewSelect>();
-            lsvSelectVal.Clear();
-            this.lsvSelItemCollection = null;
             this.lsvSelItemCollection = lsvObEy.SelectedItems;
             foreach (ListViewItem lsvItem in lsvSelItemCollection)
             {
