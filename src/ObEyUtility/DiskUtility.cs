@@ -29,19 +29,19 @@ namespace ObEyUtility
 
         public enum DriveType
         {
-            /// <summary>符 The file system is unknown.</summary>
+            /// <summary>The file system is unknown.</summary>
             Unknown = 0,
-            /// <summary>符 The drive does not have a root directory.</summary>
+            /// <summary>The drive does not have a root directory.</summary>
             NoRootDrive = 1,
-            /// <summary>符 The drive is a type of removable media, for example, a floppy drive or USB flash drive.</summary>
+            /// <summary>The drive is a type of removable media, for example, a floppy drive or USB flash drive.</summary>
             Removable = 2,
-            /// <summary>符 The drive is a type of fixed disk.</summary>
+            /// <summary>The drive is a type of fixed disk.</summary>
             LocalDisk = 3,
-            /// <summary>符 The drive is a network drive.</summary>
+            /// <summary>The drive is a network drive.</summary>
             Network = 4,
-            /// <summary>符 The drive is a compact disc.</summary>
+            /// <summary>The drive is a compact disc.</summary>
             CD_DVD = 5,
-            /// <summary>符 The drive is a RAM disk.</summary>
+            /// <summary>The drive is a RAM disk.</summary>
             RAMDrive = 6
 
         }
@@ -85,23 +85,17 @@ namespace ObEyUtility
         public static double calcSizeInMB(double sizeParameter)
         {
             long divider = (long)UnitSize.MB;
-            double retVal = 0;
-            retVal = sizeParameter / divider;
-            return retVal;
+            return sizeParameter / divider;
         }
         public static double calcSizeInGB(double sizeParameter)
         {
             long divider = (long)UnitSize.GB;
-            double retVal = 0;
-            retVal = sizeParameter / divider;
-            return retVal;
+            return sizeParameter / divider;
         }
         public static double calcSizeInKB(double sizeParameter)
         {
             int divider = (int)UnitSize.KB;
-            double retVal = 0;
-            retVal = sizeParameter / divider;
-            return retVal;
+            return sizeParameter / divider;
         }
         public static void FixDrvInfo(string drvName, ref DriveInfo drvInfo)
         {
@@ -130,7 +124,7 @@ namespace ObEyUtility
                     // WMI returns the name with its colon, such as "C:", and it replaces the name
                     // passed in.
                     drvInfo.drvName = WmiObject["Name"].ToString();
-                    DiskUtility.SizeInUnit tmpSizeInUnit = new DiskUtility.SizeInUnit();
+                    DiskUtility.SizeInUnit tmpSizeInUnit;
 
                     // Each value picks its own unit, so free, used and total can differ in unit, for
                     // example 500 MB free of 100 GB. Compare the strings or unitSize, not the raw
