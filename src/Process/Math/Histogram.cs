@@ -89,7 +89,7 @@ public class Histogram {
 		for (; ii < length; ii++) {
 			// Bins taller than 1% of the peak set the percentile bounds. A peak of 500 makes the
 			// cutoff any count over 5.
-			float perValue = (float)values[ii] / (float)maxValue * 100f;
+			float perValue = (float)values[ii] / maxValue * 100f;
 			if (perValue > 1) {
 				if (ii > percentileMax) {
 					percentileMax = ii;
